@@ -54,26 +54,37 @@ namespace FindTheHider
             }
         }
         private void armadillo2_Tap(object sender, GestureEventArgs e) {
+            armadillo1_Tap(sender, e);
         }
         private void armadillo3_Tap(object sender, GestureEventArgs e) {
+            armadillo1_Tap(sender, e);
         }
         private void armadillo4_Tap(object sender, GestureEventArgs e) {
+            armadillo1_Tap(sender, e);
         }
         private void armadillo5_Tap(object sender, GestureEventArgs e) {
+            armadillo1_Tap(sender, e);
         }
         private void armadillo6_Tap(object sender, GestureEventArgs e) {
+            armadillo1_Tap(sender, e);
         }
         private void armadillo7_Tap(object sender, GestureEventArgs e) {
+            armadillo1_Tap(sender, e);
         }
         private void armadillo8_Tap(object sender, GestureEventArgs e) {
+            armadillo1_Tap(sender, e);
         }
         private void armadillo9_Tap(object sender, GestureEventArgs e) {
+            armadillo1_Tap(sender, e);
         }
         private void armadillo10_Tap(object sender, GestureEventArgs e) {
+            armadillo1_Tap(sender, e);
         }
         private void armadillo11_Tap(object sender, GestureEventArgs e) {
+            armadillo1_Tap(sender, e);
         }
         private void armadillo12_Tap(object sender, GestureEventArgs e) {
+            armadillo1_Tap(sender, e);
         }
 
         private void Button_Click(object sender, RoutedEventArgs e)
