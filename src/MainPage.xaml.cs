@@ -112,6 +112,8 @@ namespace FindTheHider
                 case 11: selectedArmadillo = armadillo11; break;
                 case 12: selectedArmadillo = armadillo12; break;
                 }
+                if(sb != null)
+                    sb.Stop();
                 sb = MainPage.getAnimationUpDown(selectedArmadillo);
                 selectedArmadillo.Visibility = System.Windows.Visibility.Visible;
                 sb.Completed += new EventHandler(sb_Completed);

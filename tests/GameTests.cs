@@ -70,6 +70,7 @@ public class GameTests
         for (int round = 0; round < 200 && won.Count < 12; round++)
         {
             PressStart();
+            PressStart();
             Image hider = Armadillos(Visibility.Visible).Single();
             hider.PerformTap();
             Assert.Equal("You win!", text.Text);

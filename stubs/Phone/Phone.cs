@@ -90,10 +90,6 @@ namespace System.Windows
 
 namespace System.Windows.Controls
 {
-    public class StackPanel : FrameworkElement
-    {
-    }
-
     public class Image : FrameworkElement
     {
     }
