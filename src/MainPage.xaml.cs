@@ -38,13 +38,13 @@ namespace FindTheHider
             animY.KeyFrames.Add(frame2);
             animY.KeyFrames.Add(frame3);
             animY.KeyFrames.Add(frame4);
-            Storyboard AudioSb = new Storyboard();
-            AudioSb.Children.Add(animY);
+            Storyboard storyboard = new Storyboard();
+            storyboard.Children.Add(animY);
             CompositeTransform rotation = new CompositeTransform();
             element.RenderTransform = rotation;
             Storyboard.SetTarget(animY, rotation);
             Storyboard.SetTargetProperty(animY, new PropertyPath("(CompositeTransform.TranslateY)"));
-            return AudioSb;
+            return storyboard;
         }
 
         private void armadillo1_Tap(object sender, GestureEventArgs e) {
