@@ -40,9 +40,9 @@ namespace FindTheHider
             animY.KeyFrames.Add(frame4);
             Storyboard storyboard = new Storyboard();
             storyboard.Children.Add(animY);
-            CompositeTransform rotation = new CompositeTransform();
-            element.RenderTransform = rotation;
-            Storyboard.SetTarget(animY, rotation);
+            CompositeTransform transform = new CompositeTransform();
+            element.RenderTransform = transform;
+            Storyboard.SetTarget(animY, transform);
             Storyboard.SetTargetProperty(animY, new PropertyPath("(CompositeTransform.TranslateY)"));
             return storyboard;
         }
